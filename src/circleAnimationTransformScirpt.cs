@@ -1,0 +1,43 @@
+using UnityEngine;
+using System.Collections;
+
+public class circleAnimationTransformScirpt : MonoBehaviour {
+
+	Vector3 oldScale;
+	float angleRotation;
+	float speedRotation;
+
+	// Use this for initialization
+	void Start () {
+		angleRotation = 0f;
+		speedRotation = -0.8f;
+		Invoke ("startToFade", 0.7f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		oldScale = gameObject.transform.localScale;
+		oldScale.x += 0.03f;
+		oldScale.y += 0.03f;
+		gameObject.transform.localScale = oldScale;
+
+		angleRotation += speedRotation;
+		transform.rotation = Quaternion.AngleAxis(angleRotation, Vector3.forward);
+	}
+
+	void startToFade()
+	{
+		StartCoroutine ("fade");
+	}
+
+	IEnumerator fade()
+	{
+		
+		while(gameObject.GetComponent<SpriteRenderer>().color.a > 0){
+			
+			gameObject.GetComponent<SpriteRenderer> ().color -= new Vector4 (0f,0f,0f, 0.05f);
+			yield return null;
+		}
+		Destroy (gameObject);
+	}
+}
