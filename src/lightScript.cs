@@ -31,7 +31,7 @@ public class lightScript : MonoBehaviour {
 	}
 
 	public void DeactivateRenderer(){
-
+		gameObject.GetComponent<SpriteRenderer> ().enabled = false;
 	}
 
 	IEnumerator DecreaseAlpha(){

@@ -131,6 +131,7 @@ public class shurikenShooterScript : MonoBehaviour {
              }
 
 
+            Instantiate(arrowWarningPrefab, posVec, Quaternion.identity);
             StartCoroutine(instantiateShurikenWithDelay(posIniShuri, timeBetweenArrowAndShurikenAppear)); 
             timeSinceLastShurikenShot = 0;
            
