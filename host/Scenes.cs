@@ -190,8 +190,6 @@ public static class Scenes
         fishScript.eat = new AudioClip("eat");
         fishScript.hit = new AudioClip("bossHit");
         fishScript.numberPrefab = number;
-        fishScript.mutatedSprite = new Sprite("boss");
-        fishScript.nonMutatedSprite = new Sprite("fish");
         fishScript.healthBar = healthBar;
 
         var player = Board(Obj("player", 0, 0, "Player"), "cat");
