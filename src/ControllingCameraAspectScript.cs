@@ -10,23 +10,23 @@ public class ControllingCameraAspectScript : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		float aspectRatio = (float)1080 / 1920; //Relación que tiene la imagen
-		float designedAspectRatio = (float)Screen.width / Screen.height; // Relación que tiene la pantalla (se obtiene dividiendo dos float así para que salgan decimales)
-		float widthAdjust = designedAspectRatio / aspectRatio;
+		float designedAspectRatio = (float)1080 / 1920; //Relación que tiene la imagen
+		float screenAspectRatio = (float)Screen.width / Screen.height; // Relación que tiene la pantalla (se obtiene dividiendo dos float así para que salgan decimales)
+		float heightAdjust = screenAspectRatio / designedAspectRatio;
 		Camera theCamera = GetComponent<Camera> ();
-		if (widthAdjust < 1) {
+		if (heightAdjust < 1) {
 			Rect theRect = theCamera.rect;
 			theRect.width = 1;
-			theRect.height = widthAdjust;
+			theRect.height = heightAdjust;
 			theRect.x = 0;
-			theRect.y = (1 - widthAdjust) / 2;
+			theRect.y = (1 - heightAdjust) / 2;
 			theCamera.rect = theRect;
 		} else {
-			float heightadjust = 1 / widthAdjust;
+			float widthAdjust = 1 / heightAdjust;
 			Rect theRect = theCamera.rect;
-			theRect.width = heightadjust;
+			theRect.width = widthAdjust;
 			theRect.height = 1;
-			theRect.x = (1 - heightadjust) / 2;
+			theRect.x = (1 - widthAdjust) / 2;
 			theRect.y = 0;
 			theCamera.rect = theRect;
 		}
