@@ -40,7 +40,7 @@ public class movePanelHealthBarScript : MonoBehaviour {
 
 	public void ReceiveDamage(){
 		livesThatBossHas = player.GetComponent<SpeedVariablesControl> ().vidasBoss;
-		numeroARestar = 1f / (float)livesThatBossHas;
+		numeroARestar = 1f / livesThatBossHas;
 
 		StartCoroutine (restarProgresivamente (numeroARestar));
 

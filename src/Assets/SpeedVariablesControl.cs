@@ -67,7 +67,7 @@ public class SpeedVariablesControl : MonoBehaviour {
 
         Instantiate(levelString2, new Vector3(0, 6, 0), Quaternion.identity);
 
-        GameObject go = Instantiate(levelString, new Vector3(0, 3, 0), Quaternion.identity) as GameObject;
+        GameObject go = Instantiate(levelString, new Vector3(0, 3, 0), Quaternion.identity);
         
         go.SendMessage("SetSprite", ElLevel);
 
@@ -86,7 +86,7 @@ public class SpeedVariablesControl : MonoBehaviour {
 
         Instantiate(levelString2, new Vector3(0, 6, 0), Quaternion.identity);
 
-        GameObject go = Instantiate(levelString, new Vector3(0, 2, 0), Quaternion.identity) as GameObject;
+        GameObject go = Instantiate(levelString, new Vector3(0, 2, 0), Quaternion.identity);
 
         go.SendMessage("SetSprite", ElLevel);
         canvasLevelString.SendMessage("SetSprite", ElLevel);
@@ -163,7 +163,7 @@ public class SpeedVariablesControl : MonoBehaviour {
 
                 Instantiate(levelString2, new Vector3(0, 6, 0), Quaternion.identity);
 
-                GameObject go = Instantiate(levelString, new Vector3(0, 2, 0), Quaternion.identity) as GameObject;
+                GameObject go = Instantiate(levelString, new Vector3(0, 2, 0), Quaternion.identity);
 
                 go.SendMessage("SetSprite", ElLevel);
                 canvasLevelString.SendMessage("SetSprite", ElLevel);

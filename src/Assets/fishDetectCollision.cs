@@ -53,7 +53,7 @@ public class fishDetectCollision : MonoBehaviour {
 
                 fishesEaten = player.GetComponent<SpeedVariablesControl>().fishesEaten;
 
-                GameObject go = Instantiate(numberPrefab, this.transform.position, Quaternion.identity) as GameObject;
+                GameObject go = Instantiate(numberPrefab, this.transform.position, Quaternion.identity);
 
                 go.SendMessage("SetSprite", fishesEaten);
 
@@ -65,11 +65,8 @@ public class fishDetectCollision : MonoBehaviour {
                     while (distance < 7)
                     {
 
-                        float x = Random.Range(-4.21f, 4.12f);
-                        float y = Random.Range(-4.0f, 8.12f);
-
-                        newPosRespawn.x = x;
-                        newPosRespawn.y = y;
+                        newPosRespawn.x = Random.Range(-4.21f, 4.12f);
+                        newPosRespawn.y = Random.Range(-4.0f, 8.12f);
 
                         distance = Vector2.Distance(oldPosRespawn, newPosRespawn);
                     }

@@ -152,7 +152,7 @@ public class shurikenShooterScript : MonoBehaviour {
         yield return new WaitForSeconds(delayTime);
 
 
-        GameObject go = Instantiate(shuriPrefab, posIniShuri, Quaternion.identity) as GameObject;
+        Instantiate(shuriPrefab, posIniShuri, Quaternion.identity);
 
         this.gameObject.GetComponent<AudioSource>().PlayOneShot(shootAudio, 0.6f);
 
