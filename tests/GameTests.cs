@@ -220,7 +220,7 @@ public class GameTests
         Find("shooter").SetActive(false);
         EatFish(10);
         Assert.Equal("lion", Find("player").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.True(movePlayer.canBurnShuikens);
+        Assert.True(movePlayer.canBurnShurikens);
         Assert.Equal(3, Find("fish").GetComponent<Animator>().GetInteger("FishState"));
         Assert.Equal(1f, Alpha("bossHealthBar"));
         Assert.Contains(Engine.objects, o => o.name == "cv");
@@ -308,9 +308,9 @@ public class GameTests
         Assert.Equal(0.15f * 1.08f, movePlayer.speedPlayer, 4);
         Assert.Equal(2 / 1.16f, Find("shooter").GetComponent<shurikenShooterScript>().timeBewteenShurikens, 4);
         Assert.Equal("cat", Find("player").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.True(movePlayer.canBurnShuikens);
+        Assert.True(movePlayer.canBurnShurikens);
         Run("wait 100");
-        Assert.False(movePlayer.canBurnShuikens);
+        Assert.False(movePlayer.canBurnShurikens);
     }
 
     [Fact]

@@ -21,7 +21,7 @@ public class SpeedVariablesControl : MonoBehaviour {
     public static float MutationVariableChangesMultiplier = 1.16f; //aqui controlas el cambio en la dificultad por nivel
 
     public float timeBetweenTouchBossAndShootPlayer;
-    private float timeBetweenFinichingBossAndBecomingACat;
+    private float timeBetweenFinishingBossAndBecomingACat;
 
     public Sprite catSprite;
     public Sprite LionSprite;
@@ -52,7 +52,7 @@ public class SpeedVariablesControl : MonoBehaviour {
 	// Use this for initialization
 	void Start () { 
 
-        timeBetweenFinichingBossAndBecomingACat = 2f;
+        timeBetweenFinishingBossAndBecomingACat = 2f;
         timeBetweenTouchBossAndShootPlayer = 0.7f;
         ElLevel = 1;
         golpesAboss = 0;
@@ -124,7 +124,7 @@ public class SpeedVariablesControl : MonoBehaviour {
 
             changeSpriteCat(1); 
 
-            movePlayer.canBurnShuikens = true;
+            movePlayer.canBurnShurikens = true;
 
             if (this.GetComponent<Animator>().GetInteger("State") != 1) { 
                 this.GetComponent<Animator>().SetInteger("State", 2);
@@ -169,7 +169,7 @@ public class SpeedVariablesControl : MonoBehaviour {
                 canvasLevelString.SendMessage("SetSprite", ElLevel);
 
                 changeSpriteCat(0);
-                Invoke("invokeStartToBecomeCat", timeBetweenFinichingBossAndBecomingACat); 
+                Invoke("invokeStartToBecomeCat", timeBetweenFinishingBossAndBecomingACat); 
 
 
                 this.GetComponent<Animator>().SetInteger("State", 0);
@@ -240,7 +240,7 @@ public class SpeedVariablesControl : MonoBehaviour {
     }
 
     private void invokeStartToBecomeCat() {
-        movePlayer.canBurnShuikens = false; 
+        movePlayer.canBurnShurikens = false; 
     }
 
     private void instantiateTransformationAnimation() {

@@ -50,7 +50,7 @@ public class movePlayer : MonoBehaviour {
     public static float timeToGetBetter;
     public static int playerLives;
 
-    public static bool canBurnShuikens;
+    public static bool canBurnShurikens;
 
 
 
@@ -96,7 +96,7 @@ public class movePlayer : MonoBehaviour {
         timeToGetBetter = 10;
         playerLives = 2;
         speedPlayer = 0.15f;
-        canBurnShuikens = false; 
+        canBurnShurikens = false; 
 
         tiempoAturdido = 1.5f; 
         tiempoDesdeUltimaVezPlayerHit = 0;
@@ -192,7 +192,7 @@ public class movePlayer : MonoBehaviour {
         if (coll.gameObject.tag == "Respawn")  
         {
 
-            if (canBurnShuikens) { //Cuando seas gato y ninja
+            if (canBurnShurikens) { //Cuando seas gato y ninja
 
 
                 if (coll.gameObject.GetComponent<ShurikenMoveScript>().isOnWater) {
@@ -221,7 +221,7 @@ public class movePlayer : MonoBehaviour {
 
     public void startTransformingBackToCat()
     {
-        canBurnShuikens = false; 
+        canBurnShurikens = false; 
     }
 
 
@@ -386,7 +386,7 @@ public class movePlayer : MonoBehaviour {
 
             tiempoDesdeUltimaVezPlayerHit = 0;
 
-            if (canBurnShuikens)
+            if (canBurnShurikens)
             {
                 this.GetComponent<Animator>().SetInteger("State", 3);
             }

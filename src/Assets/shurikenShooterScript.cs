@@ -141,10 +141,10 @@ public class shurikenShooterScript : MonoBehaviour {
 	}
 
 
-    public void ChangeTimeBetweenShurikens(float multiplyer) {
-        timeBewteenShurikens /= multiplyer;
-        timeArrowWarningAlive /= multiplyer;
-        timeBetweenArrowAndShurikenAppear /= multiplyer;
+    public void ChangeTimeBetweenShurikens(float multiplier) {
+        timeBewteenShurikens /= multiplier;
+        timeArrowWarningAlive /= multiplier;
+        timeBetweenArrowAndShurikenAppear /= multiplier;
     }
 
     IEnumerator instantiateShurikenWithDelay(Vector3 posIniShuri, float delayTime) {
