@@ -3,7 +3,7 @@ using System.Collections;
 
 public class lightScript : MonoBehaviour {
 
-	Vector3 oldOldScale;
+	Vector3 startScale;
 
 	Vector3 oldScale;
 	float angleRotation;
@@ -11,7 +11,7 @@ public class lightScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		oldOldScale = gameObject.transform.localScale;
+		startScale = gameObject.transform.localScale;
 
 		angleRotation = 0f;
 		speedRotation = -1.8f;
@@ -39,27 +39,27 @@ public class lightScript : MonoBehaviour {
 		float alphaValue = 1f;
 		float timePassed = 0f;
 
-		float increase = GameObject.FindGameObjectWithTag ("sshooter").GetComponent<shurikenShooterScript> ().timeArrowWarningAlive;
+		float timeAlive = GameObject.FindGameObjectWithTag ("sshooter").GetComponent<shurikenShooterScript> ().timeArrowWarningAlive;
 
 		while(gameObject.GetComponent<SpriteRenderer>().color.a > 0f){
 
 			timePassed += Time.deltaTime;
 
 			gameObject.GetComponent<SpriteRenderer> ().color = new Vector4 (1f, 1f, 1f, alphaValue);
-			alphaValue -= 0.01f/increase;
+			alphaValue -= 0.01f/timeAlive;
 
 			oldScale = gameObject.transform.localScale;
-			oldScale.x -= 0.032f/increase;
-			oldScale.y -= 0.032f/increase;
+			oldScale.x -= 0.032f/timeAlive;
+			oldScale.y -= 0.032f/timeAlive;
 			gameObject.transform.localScale = oldScale;
 
-			angleRotation += (speedRotation/increase);
+			angleRotation += (speedRotation/timeAlive);
 			transform.rotation = Quaternion.AngleAxis(angleRotation, Vector3.forward);
 
 			yield return null;
 		}
 
-		gameObject.transform.localScale = oldOldScale;
+		gameObject.transform.localScale = startScale;
 	}
 
 }

@@ -98,7 +98,7 @@ public class fishDetectCollision : MonoBehaviour {
                     SpeedVariablesControl.golpesAboss++;
 
                     this.GetComponent<Animator>().SetInteger("FishState", 2); 
-                    StartCoroutine(DecreaseAlpha()); 
+                    StartCoroutine(WaitToStopParpadeo()); 
 
                     
                     this.gameObject.GetComponent<AudioSource>().PlayOneShot(hit);
@@ -124,14 +124,14 @@ public class fishDetectCollision : MonoBehaviour {
         }
     }
 
-    IEnumerator DecreaseAlpha()
+    IEnumerator WaitToStopParpadeo()
     {
         float timePassed = 0;
-        float shakeDur = 1; 
+        float parpadeoDur = 1; 
 
         paraDeParpadearPezMutado = false;
 
-        while (timePassed < shakeDur)
+        while (timePassed < parpadeoDur)
         {
             timePassed += Time.deltaTime;
             yield return null;
